@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class BtnSettingsPauseMenu : MonoBehaviour {
+
+    void OnClick()
+    {
+        // Pauses the game behind the settings menu.
+        GameManager.EnterGameState(GameState.Pause);
+        MenuManager.EnterMenuState(MenuState.SettingsMenu);
+    }
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class GameStart : MonoBehaviour
+{
+	/// <summary>
+	/// Does nothing at start.
+	/// </summary>
+	void Start ()
+    {
+	
+	}
+}

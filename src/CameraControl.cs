@@ -48,7 +48,7 @@ public class CameraControl : MonoBehaviour {
 	
 	void LateUpdate() {
 		// only control the camera when allowed and the game state is normal
-		if (_canWork && GameManager.currentState == GameState.Normal) {
+		if (_canWork && GameManager.currentState == GameState.Playing) {
 			// process camera
 			ProcessCamera();	
 		}

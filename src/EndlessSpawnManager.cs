@@ -84,7 +84,7 @@ public class EndlessSpawnManager : MonoBehaviour {
 	
 	void Update() {
 		// if still spawning and game state is normal
-		if (!spawnOver && GameManager.currentState == GameState.Normal) {
+		if (!spawnOver && GameManager.currentState == GameState.Playing) {
 			// process spawn
 			ProcessSpawn();
 		}

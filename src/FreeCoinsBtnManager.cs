@@ -31,14 +31,8 @@ public class FreeCoinsBtnManager : MonoBehaviour {
 					btnRateUs.SetActive(false);
 					grid.Reposition();	
 				}
-				// The daily reward button is turned on here and off again in the next check, so it
-				// ends each frame hidden.
 				if (btnDailyReward && !btnDailyReward.activeSelf) {
 					btnDailyReward.SetActive(true);
-					grid.Reposition();	
-				}
-				if (btnDailyReward && btnDailyReward.activeSelf) {
-					btnDailyReward.SetActive(false);
 					grid.Reposition();	
 				}
 			} else {

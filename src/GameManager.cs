@@ -69,7 +69,7 @@ public class GameManager : MonoBehaviour {
 	
 	void Update() {
 		// if is playing
-		if (currentState == GameState.Normal) {
+		if (currentState == GameState.Playing) {
 			// calculate survive time
 			playingTime += Time.deltaTime;	
 		}
@@ -91,6 +91,8 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	public static void GameStart() {
+		GunManager.DespawnGun();
+		Reset();
 		GunManager.SpawnGun();
 		PlayerAnim.SetHoldAndFireAnimation();	
 	}

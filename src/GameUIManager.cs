@@ -47,7 +47,7 @@ public class GameUIManager : MonoBehaviour {
 	
 	void Update() {
 		// if is playing
-		if (GameManager.currentState == GameState.Normal) {
+		if (GameManager.currentState == GameState.Playing) {
 			coins.text = DataManager.coins.ToString();
 			// Assumes a gun exists whenever the state is Normal.
 			bullet.text = GunManager.myGun.TotalBulletCount.ToString();

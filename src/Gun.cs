@@ -110,7 +110,7 @@ public class Gun : MonoBehaviour
 
     void Update()
     {
-        if (continusFire && GameManager.currentState == GameState.Running) // 是連續射擊模式
+        if (continusFire && GameManager.currentState == GameState.Playing) // 是連續射擊模式
         {
             timeCount += Time.deltaTime;
             if (timeCount >= interval)

@@ -59,7 +59,7 @@ public static class Scenes
 		GunPrefab<GunShotgun>("Shotgun", prefabs);
 		Effect("Prefabs/Particles/BloodEffects/BloodSplatEffectSmaller", prefabs);
 		Effect("Prefabs/Particles/BulletHitEffects/particle_concrete", prefabs);
-		Transform[] zombies = { ZombiePrefab("ZombieMale", Gender.Male, 3, 25, 10, prefabs), ZombiePrefab("ZombieFemale", Gender.Female, 4, 20, 15, prefabs) };
+		Transform[] zombies = { ZombiePrefab("ZombieMale", Gender.Male, 3, 15, 10, prefabs), ZombiePrefab("ZombieFemale", Gender.Female, 4, 12, 15, prefabs) };
 		Transform[] props = { Prop<PropsAddHealth>(prefabs), Prop<PropsAddBullet>(prefabs), Prop<PropsAddGrenade>(prefabs), Prop<PropsAddCoin>(prefabs) };
 		props[2].GetComponent<PropsAddGrenade>().addCount = 1;
 		props[3].GetComponent<PropsAddCoin>().addCount = 10;
@@ -99,7 +99,8 @@ public static class Scenes
 		managers.AddComponent<ShowFPS>();
 		gunManager.spawnGunPoint = gunPoint;
 		gunManager.man = player.transform;
-		Transform[] points = { Obj("SpawnPoint1", null, 0, 1, 3).transform, Obj("SpawnPoint2", null, 4, 1, 12).transform, Obj("SpawnPoint3", null, -4, 1, 12).transform };
+		// zombies do not walk here, so every spawn point is in front of the camera and inside the player's reach
+		Transform[] points = { Obj("SpawnPoint1", null, 0, 1, 3).transform, Obj("SpawnPoint2", null, 0.4f, 1, 3.4f).transform, Obj("SpawnPoint3", null, -0.4f, 1, 3.4f).transform };
 		GameObject arcadeMode = Obj("ArcadeModeManager", null);
 		arcadeMode.AddComponent<ArcadeWaveManager>();
 		ArcadeSpawnManager arcadeSpawn = arcadeMode.AddComponent<ArcadeSpawnManager>();

@@ -36,7 +36,8 @@ public static class Program
 			case "press":
 			case "release":
 				if (w.Length != 2) break;
-				GameObject target = Engine.objects.Find(go => go.name == w[1] && Shown(go));
+				// the release goes to the pressed button even when it has gone from view
+				GameObject target = Engine.objects.Find(go => go.name == w[1] && (w[0] == "release" ? go.activeInHierarchy : Shown(go)));
 				if (target == null)
 				{
 					Console.WriteLine("No shown button named " + w[1]);

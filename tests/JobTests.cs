@@ -209,7 +209,7 @@ public class JobTests
 		Assert.Equal(2, DataManager.grenadeCount);
 		Play.Do("wait 2.1");
 		Assert.Equal(1, DataManager.killedZombie);
-		Assert.NotNull(GameObject.FindGameObjectWithTag("Explosion"));
+		Assert.Equal(0.1f, GameObject.FindGameObjectWithTag("Explosion").transform.position.y, 3);
 		Play.Do("down 1 700 300", "up 1", "click BtnGrenade");
 		Assert.Equal(0, DataManager.grenadeCount);
 		Assert.True(Play.Printed("Play Gun_Empty"));

@@ -49,9 +49,8 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public bool playOnAwake;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
+		public void Stop() { }
 	}
 
 	/// <summary>Each switch of emit to true gives one burst.</summary>

@@ -117,7 +117,6 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go.transform; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
-		public string tag { get { return go.tag; } }
 
 		public T GetComponent<T>() where T : Component { return go.GetComponent<T>(); }
 		public bool CompareTag(string tag) { return go.tag == tag; }

@@ -100,7 +100,7 @@ namespace UnityEngine
 				if (c.Cast(ray, 0, out d) && d <= best)
 				{
 					best = d;
-					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(d), distance = d };
+					hitInfo = new RaycastHit { collider = c, point = ray.GetPoint(d) };
 				}
 			return hitInfo.collider != null;
 		}
@@ -111,7 +111,7 @@ namespace UnityEngine
 			float d;
 			foreach (Collider c in Colliders(layerMask))
 				if (c.Cast(ray, radius, out d) && d <= maxDistance)
-					hits.Add(new RaycastHit { collider = c, point = ray.GetPoint(d), distance = d });
+					hits.Add(new RaycastHit { collider = c, point = ray.GetPoint(d) });
 			return hits.ToArray();
 		}
 

@@ -49,7 +49,7 @@ namespace UnityEngine
 
 	public enum RuntimePlatform { LinuxPlayer, Android, IPhonePlayer }
 
-	public enum SystemLanguage { Chinese, English, Unknown }
+	public enum SystemLanguage { Chinese, English }
 
 	public static class Application
 	{

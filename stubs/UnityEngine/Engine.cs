@@ -213,10 +213,10 @@ namespace UnityEngine
 			Transform t = copy.transform;
 			map[source] = copy;
 			map[source.transform] = t;
+			t.parent = parent;
 			t.localPosition = source.transform.localPosition;
 			t.localRotation = source.transform.localRotation;
 			t.localScale = source.transform.localScale;
-			if (parent != null) { t.parent = parent; t.localPosition = source.transform.localPosition; t.localRotation = source.transform.localRotation; }
 			foreach (Component c in source.components)
 			{
 				if (c is Transform || c.destroyed) continue;

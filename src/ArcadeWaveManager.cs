@@ -14,7 +14,7 @@ public class ArcadeWaveManager : MonoBehaviour {
 	}
 	
 	void Update() {
-		// if game state is normal && can start next wave && zombie count is 0, start next wave
+		// if game state is playing && can start next wave && zombie count is 0, start next wave
 		if (GameManager.currentState == GameState.Playing && ArcadeSpawnManager.startNextWave && ZombieManager.ZombieCount == 0) {
 			// startNextWave is true at reset, so the first wave starts immediately; later waves
 			// wait for the 8-second delay.

@@ -47,7 +47,7 @@ public class CameraControl : MonoBehaviour {
 	}
 	
 	void LateUpdate() {
-		// only control the camera when allowed and the game state is normal
+		// only control the camera when allowed and the game state is playing
 		if (_canWork && GameManager.currentState == GameState.Playing) {
 			// process camera
 			ProcessCamera();	

@@ -83,7 +83,7 @@ public class EndlessSpawnManager : MonoBehaviour {
 	}
 	
 	void Update() {
-		// if still spawning and game state is normal
+		// if still spawning and game state is playing
 		if (!spawnOver && GameManager.currentState == GameState.Playing) {
 			// process spawn
 			ProcessSpawn();

@@ -9,7 +9,7 @@ public class EndlessWaveManager : MonoBehaviour {
 	public static int currentWave;
 	
 	void Update() {
-		// if game state is normal && can start next wave && zombie count is 0, start next wave
+		// if game state is playing && can start next wave && zombie count is 0, start next wave
 		if (GameManager.currentState == GameState.Playing && EndlessSpawnManager.startNextWave && ZombieManager.ZombieCount == 0) {
 			// Only reached once the 8-second delay has set startNextWave.
 			StartNewWave();

@@ -49,7 +49,7 @@ public class GameUIManager : MonoBehaviour {
 		// if is playing
 		if (GameManager.currentState == GameState.Playing) {
 			coins.text = DataManager.coins.ToString();
-			// Assumes a gun exists whenever the state is Normal.
+			// Assumes a gun exists whenever the state is Playing.
 			bullet.text = GunManager.myGun.TotalBulletCount.ToString();
 			grenade.text = DataManager.grenadeCount.ToString();
 			score.text = DataManager.score.ToString();

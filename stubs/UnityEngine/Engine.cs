@@ -20,7 +20,7 @@ namespace UnityEngine
 		internal static Dictionary<string, Object> resources = new Dictionary<string, Object>();
 		internal static string pendingLevel;
 		static Dictionary<string, Action> levels = new Dictionary<string, Action>();
-		static Dictionary<string, MethodInfo> methods = new Dictionary<string, MethodInfo>();
+		static Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
 		static bool loading;
 
 		public static void RegisterLevel(string name, Action build) { levels[name] = build; }
@@ -176,7 +176,7 @@ namespace UnityEngine
 		internal static void Send(MonoBehaviour target, string message, object arg)
 		{
 			Type type = target.GetType();
-			string key = type.FullName + ":" + message;
+			(Type, string) key = (type, message);
 			MethodInfo method;
 			if (!methods.TryGetValue(key, out method))
 			{

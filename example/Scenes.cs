@@ -107,7 +107,6 @@ public static class Scenes
 		arcadeSpawn.spawnPoints = points;
 		arcadeSpawn.spawnObjects = zombies;
 		arcadeSpawn.randomRange = new Vector3(0.3f, 0, 0.3f);
-		arcadeMode.SetActive(false);
 		GameObject endlessMode = Obj("EndlessModeManager", null);
 		endlessMode.AddComponent<EndlessWaveManager>();
 		EndlessSpawnManager endlessSpawn = endlessMode.AddComponent<EndlessSpawnManager>();

@@ -127,7 +127,11 @@ public class JobTests
 		Assert.Equal(MenuState.GamePlayingMenu, MenuManager.currentState);
 		Assert.Equal("Browning(Clone)", GameObject.FindGameObjectWithTag("Gun").name);
 		Assert.True(AudioController.IsPlaying("Ambient") && AudioController.IsPlaying("Music_Playing"));
-		Assert.False(AudioController.IsPlaying("Music_Menu"));
+		// a first game with BtnPlay is played in the default mode, arcade
+		Play.Do("wait 3.6");
+		Assert.Equal("wAvE 1", Play.Label("WaveLabel(Clone)"));
+		Assert.Equal(1, ZombieManager.ZombieCount);
+		Assert.Equal(button == "BtnEndlessMode" ? new[] { 0, 1 } : new[] { 1, 0 }, new[] { ArcadeWaveManager.currentWave, EndlessWaveManager.currentWave });
 	}
 
 	[Fact]

@@ -87,7 +87,7 @@ public class DataManager : MonoBehaviour {
 	public static void AddCoin(int count) {
 		// Reloads the saved coin count first, so unsaved changes to coins are overwritten by the
 		// stored value.
-		coins = PlayerPrefs.GetInt("Coins", 0);
+		coins = PlayerPrefs.GetInt("Coins", 10);
 		coins += count;
 		PlayerPrefs.SetInt("Coins", coins);
 	}

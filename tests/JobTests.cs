@@ -77,7 +77,7 @@ public class JobTests
 		Play.Do("click BtnBuyWeaponShotgun", "click BtnYes");
 		Assert.Equal(MenuState.MoreCoinsMenu, MenuManager.currentState);
 		Play.Do("click BtnBackCoins", "key A", "click BtnBuyWeaponShotgun");
-		Assert.Equal(8000, DataManager.coins);
+		Assert.Equal(8010, DataManager.coins);
 		Assert.True(Program.Shown(Play.Find("BtnEquipShotgun")));
 		Play.Restart();
 		Play.Do("click BtnStart");
@@ -105,7 +105,7 @@ public class JobTests
 		Play.Start();
 		Play.Do("click BtnStart", "key A", "click BtnBuyWeaponShotgun", "click BtnEquipShotgun", "click BtnUpgradeDamageShotgun");
 		Assert.Equal("3.8", Play.Label("LabelDamageShotgun"));
-		Assert.Equal(7900, DataManager.coins);
+		Assert.Equal(7910, DataManager.coins);
 		Assert.Null(Play.Label("LabelDamageMaxShotgun"));
 		Play.Do("click BtnUpgradeDamageShotgun", "click BtnUpgradeDamageShotgun", "click BtnUpgradeDamageShotgun");
 		Assert.Equal("6.0", Play.Label("LabelDamageShotgun"));
@@ -227,13 +227,17 @@ public class JobTests
 	{
 		Play.Start();
 		Play.Do("click BtnStart", "click BtnArcadeMode");
-		Transform grenade = GameObject.Find("Managers").GetComponent<PropsManager>().props[2];
-		Transform prop = PoolManager.Pools["Pool"].Spawn(grenade, new Vector3(0, 1, 3), Quaternion.identity);
-		Play.Do("wait 0.1", "press BtnShoot", "release BtnShoot");
-		Assert.Equal(4, DataManager.grenadeCount);
-		Assert.False(PoolManager.Pools["Pool"].IsSpawned(prop));
-		prop = PoolManager.Pools["Pool"].Spawn(grenade, new Vector3(5, 1, 3), Quaternion.identity);
-		Play.Do("wait 9.9");
+		// with these seeds the first zombie drops the coin prop where it dies, and the second a grenade prop
+		UnityEngine.Random.seed = 20;
+		Play.Do("wait 3.6", "press BtnShoot", "wait 1", "release BtnShoot");
+		Assert.True(Play.Printed("Play Pickup_Coins"));
+		Assert.Equal("20", Play.Label("LabelCoins"));
+		Play.Do("wait 2.5");
+		UnityEngine.Random.seed = 13;
+		Play.Do("click BtnGrenade", "wait 2.1");
+		Transform prop = GameObject.FindGameObjectWithTag("Props").transform;
+		Assert.Equal("PropsAddGrenade(Clone)", prop.name);
+		Play.Do("wait 9.8");
 		Assert.True(PoolManager.Pools["Pool"].IsSpawned(prop));
 		Play.Do("wait 0.2");
 		Assert.False(PoolManager.Pools["Pool"].IsSpawned(prop));
@@ -347,9 +351,9 @@ public class JobTests
 		Play.Do("click BtnStart");
 		Assert.Equal("10", Play.Label("LabelCoin"));
 		Play.Do("key A");
-		Assert.Equal("10000", Play.Label("LabelCoin"));
+		Assert.Equal("10010", Play.Label("LabelCoin"));
 		Play.Do("click BtnArcadeMode", "press BtnShoot", "release BtnShoot", "wait 4.2");
-		Assert.Equal(new[] { "10000", "998", "3", "0", "29/30" },
+		Assert.Equal(new[] { "10010", "998", "3", "0", "29/30" },
 			new[] { Play.Label("LabelCoins"), Play.Label("LabelBullet"), Play.Label("LabelGrenade"), Play.Label("LabelScore"), Play.Label("LabelMagzine") });
 		Assert.Equal(DataManager.health + "/100", Play.Label("LabelHealth"));
 		Assert.Equal(DataManager.health / 100, Play.Find("HealthBar").GetComponent<UISlider>().sliderValue);

@@ -1,5 +1,6 @@
 // Stand-ins: the audio toolkit's AudioController (prints what it plays), the ad service (prints the ad)
-// and the sign-in and leaderboard service (signs in at once, keeps this run's best score per board).
+// and the sign-in and leaderboard service (signs in at once, keeps every score reported to a board in this
+// run, unsaved, and ranks a score among them, longest survival first).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -24,19 +25,26 @@ public static class AD
 public static class Leaderboard
 {
 	static bool loggedIn;
-	static Dictionary<Leaderboards, float> best = new Dictionary<Leaderboards, float>();
+	static Dictionary<Leaderboards, List<float>> scores = new Dictionary<Leaderboards, List<float>>();
 
 	public static void Init() { loggedIn = true; Console.WriteLine("Leaderboard: signed in"); }
 	public static bool IsLoggedIn() { return loggedIn; }
 
-	/// <summary>The board holds this player alone, so the rank is 1.</summary>
+	/// <summary>Keeps the score on its board; the rank is 1 plus the number of longer survivals.</summary>
 	public static void ReportScoreAndGetRank(float score, Leaderboards board)
 	{
-		float old;
-		if (!best.TryGetValue(board, out old) || score > old) best[board] = score;
-		DataManager.playerRank = 1;
+		if (!scores.ContainsKey(board)) scores[board] = new List<float>();
+		scores[board].Add(score);
+		DataManager.playerRank = 1 + scores[board].FindAll(s => s > score).Count;
 		Console.WriteLine("Leaderboard: " + board + " reported " + score.ToString("0.00") + ", rank " + DataManager.playerRank);
 	}
 
-	public static void ShowLeaderboard(Leaderboards board) { Console.WriteLine("Leaderboard " + board + ": 1. " + best[board].ToString("0.00")); }
+	/// <summary>The board's scores, longest first, each after its place.</summary>
+	public static void ShowLeaderboard(Leaderboards board)
+	{
+		List<float> sorted = new List<float>(scores[board]);
+		sorted.Sort((a, b) => b.CompareTo(a));
+		Console.WriteLine("Leaderboard " + board + ":");
+		for (int i = 0; i < sorted.Count; i++) Console.WriteLine((1 + sorted.FindIndex(s => s == sorted[i])) + ". " + sorted[i].ToString("0.00"));
+	}
 }

@@ -332,16 +332,23 @@ public class JobTests
 		Play.Start();
 		Play.Do("click BtnStart", "click BtnEndlessMode", "press BtnShoot", "wait 45");
 		Assert.Equal(GameState.Over, GameManager.currentState);
+		float first = GameManager.playingTime;
 		Play.Do("click BtnLeaderboard");
 		Assert.True(Leaderboard.IsLoggedIn());
 		Assert.Equal(-1, DataManager.playerRank);
 		Play.Do("click BtnLeaderboard");
 		Assert.Equal("1", Play.Label("LabelRank"));
-		Assert.True(Play.Printed("Leaderboard EndlessSurvivalTime: 1."));
-		Play.Clear();
 		Play.Do("click BtnRestart", "click BtnEndlessMode", "wait 45");
 		Assert.Equal(GameState.Over, GameManager.currentState);
-		Assert.True(Play.Printed("Leaderboard: EndlessSurvivalTime reported"));
+		float second = GameManager.playingTime;
+		Assert.Equal(second < first ? "2" : "1", Play.Label("LabelRank"));
+		Play.Clear();
+		Play.Do("click BtnLeaderboard");
+		Assert.True(Play.Printed("1. " + System.Math.Max(first, second).ToString("0.00") + System.Environment.NewLine + "2. " + System.Math.Min(first, second).ToString("0.00")));
+		Play.Do("click BtnRestart", "click BtnArcadeMode", "wait 45");
+		Assert.Equal(GameState.Over, GameManager.currentState);
+		Assert.True(Play.Printed("Leaderboard: ArcadeSurvivalTime reported"));
+		Assert.Equal("1", Play.Label("LabelRank"));
 	}
 
 	[Fact]

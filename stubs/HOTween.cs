@@ -1,5 +1,5 @@
 // Stand-in for HOTween (the tween plug-in), written from the game's calls: To moves the named properties
-// after the delay, eased, on scaled or unscaled time.
+// after the delay, eased, on unscaled time, the only update type the game asks for.
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
@@ -9,19 +9,18 @@ namespace Holoville.HOTween
 {
 	public enum EaseType { EaseOutQuart, EaseInQuad }
 
-	public enum UpdateType { Update, TimeScaleIndependentUpdate }
+	public enum UpdateType { TimeScaleIndependentUpdate }
 
 	public class TweenParms
 	{
 		internal List<KeyValuePair<string, object>> props = new List<KeyValuePair<string, object>>();
 		internal float delay, timeScale = 1;
 		internal EaseType ease;
-		internal bool unscaled;
 
 		public TweenParms Prop(string propName, object endValue) { props.Add(new KeyValuePair<string, object>(propName, endValue)); return this; }
 		public TweenParms Delay(float delay) { this.delay = delay; return this; }
 		public TweenParms Ease(EaseType easeType) { ease = easeType; return this; }
-		public TweenParms UpdateType(UpdateType updateType) { unscaled = updateType == Holoville.HOTween.UpdateType.TimeScaleIndependentUpdate; return this; }
+		public TweenParms UpdateType(UpdateType updateType) { return this; }
 		public TweenParms TimeScale(float timeScale) { this.timeScale = timeScale; return this; }
 	}
 
@@ -48,7 +47,7 @@ namespace Holoville.HOTween
 
 		void Update()
 		{
-			elapsed += (parms.unscaled ? Time.unscaledDeltaTime : Time.deltaTime) * parms.timeScale;
+			elapsed += Time.unscaledDeltaTime * parms.timeScale;
 			if (elapsed < parms.delay) return;
 			if (start == null)
 			{

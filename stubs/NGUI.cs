@@ -16,11 +16,10 @@ public class UISlider : MonoBehaviour
 	public float sliderValue = 1;
 }
 
-/// <summary>Lays its active children in a row, or in lines of maxPerLine.</summary>
+/// <summary>Lays its active children in a row.</summary>
 public class UIGrid : MonoBehaviour
 {
-	public float cellWidth = 200, cellHeight = 200;
-	public int maxPerLine;
+	public float cellWidth = 200;
 
 	public void Reposition()
 	{
@@ -28,8 +27,7 @@ public class UIGrid : MonoBehaviour
 		foreach (Transform child in transform)
 		{
 			if (!child.gameObject.activeSelf) continue;
-			int x = maxPerLine > 0 ? i % maxPerLine : i, y = maxPerLine > 0 ? i / maxPerLine : 0;
-			child.localPosition = new Vector3(x * cellWidth, -y * cellHeight, 0);
+			child.localPosition = new Vector3(i * cellWidth, 0, 0);
 			i++;
 		}
 	}

@@ -5,7 +5,7 @@ namespace UnityEngine
 {
 	public class Camera : Component
 	{
-		public float fieldOfView = 60;
+		const float FieldOfView = 60;
 
 		/// <summary>The active camera tagged MainCamera.</summary>
 		public static Camera main
@@ -20,7 +20,7 @@ namespace UnityEngine
 		/// <summary>From the camera through the screen point, with the field of view upright.</summary>
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			float tan = (float)Math.Tan(fieldOfView * Math.PI / 360), aspect = (float)Screen.width / Screen.height;
+			float tan = (float)Math.Tan(FieldOfView * Math.PI / 360), aspect = (float)Screen.width / Screen.height;
 			Vector3 d = new Vector3((position.x / Screen.width * 2 - 1) * tan * aspect, (position.y / Screen.height * 2 - 1) * tan, 1);
 			return new Ray(transform.position, transform.rotation * d);
 		}

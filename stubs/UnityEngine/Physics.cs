@@ -69,12 +69,11 @@ namespace UnityEngine
 	/// <summary>Moves by velocity, with gravity; a body falling into a solid box stops on its top face. Turning is not simulated.</summary>
 	public class Rigidbody : Component
 	{
-		public bool useGravity = true, isKinematic;
-		public float mass = 1;
+		public bool useGravity = true;
 		public Vector3 velocity;
 
-		/// <summary>The force acts over one physics step of 0.02 s.</summary>
-		public void AddForce(Vector3 force) { velocity += force * 0.02f / mass; }
+		/// <summary>The force acts over one physics step of 0.02 s, on a body of mass 1.</summary>
+		public void AddForce(Vector3 force) { velocity += force * 0.02f; }
 		public void AddTorque(Vector3 torque) { }
 	}
 
@@ -135,7 +134,7 @@ namespace UnityEngine
 			foreach (GameObject go in Engine.objects.ToArray())
 			{
 				Rigidbody body = go.activeInHierarchy ? go.GetComponent<Rigidbody>() : null;
-				if (!body || body.isKinematic) continue;
+				if (!body) continue;
 				if (body.useGravity) body.velocity += Vector3.down * 9.81f * dt;
 				Vector3 p = go.transform.position + body.velocity * dt;
 				SphereCollider own = go.GetComponent<SphereCollider>();

@@ -24,7 +24,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum KeyCode { None, A, R, Escape, Equals, Alpha1, Alpha2, Alpha3, Keypad1, Keypad2, Keypad3 }
+	public enum KeyCode { A, R, Escape, Equals, Alpha1, Alpha2, Alpha3, Keypad1, Keypad2, Keypad3 }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 

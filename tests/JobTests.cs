@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -97,6 +98,7 @@ public class JobTests
 		Assert.True(Play.Find("BtnUpgradeDamageShotgun").activeSelf);
 		Play.Do("click BtnArcadeMode");
 		Assert.IsType<GunShotgun>(GunManager.myGun);
+		Assert.Single(GameObject.FindGameObjectsWithTag("Gun"));
 	}
 
 	[Fact]
@@ -113,6 +115,7 @@ public class JobTests
 		Assert.Null(Play.Find("BtnUpgradeDamageShotgun"));
 		Play.Do("click BtnUpgradeFireRateShotgun", "click BtnUpgradeReloadingShotgun", "click BtnUpgradeMagzineShotgun");
 		Assert.Equal(new[] { "1.9", "2.6", "7" }, new[] { Play.Label("LabelFireRateShotgun"), Play.Label("LabelReloadingShotgun"), Play.Label("LabelMagzineShotgun") });
+		Assert.Equal(7310, DataManager.coins);
 	}
 
 	[Theory]
@@ -143,10 +146,12 @@ public class JobTests
 		Assert.Equal(0, ZombieManager.ZombieCount);
 		Play.Do("wait 0.2");
 		Assert.Equal(1, ZombieManager.ZombieCount);
-		Play.Do("press BtnShoot", "wait 20");
+		Play.Do("press BtnShoot");
+		for (int i = 0; i < 300 && DataManager.killedZombie < 5; i++) Play.Do("wait 0.1");
 		Assert.Equal(0, ZombieManager.ZombieCount);
+		Play.Do("wait 7.8");
 		Assert.Equal(1, ArcadeWaveManager.currentWave);
-		Play.Do("wait 8");
+		Play.Do("wait 0.3");
 		Assert.Equal(2, ArcadeWaveManager.currentWave);
 		Play.Restart();
 		Play.Do("click BtnStart", "click BtnArcadeMode");
@@ -168,7 +173,10 @@ public class JobTests
 		Play.Do("press BtnShoot");
 		Assert.Equal(998, GunManager.myGun.TotalBulletCount);
 		Assert.Equal(29, GunManager.myGun.BulletInMagzine);
-		Play.Do("wait 0.8", "release BtnShoot");
+		// a held second at 5 shots a second: the shot on the press, then one each 0.2 s
+		Play.Do("wait 1");
+		Assert.Equal(6, DataManager.shootBullet);
+		Play.Do("release BtnShoot");
 		Assert.Equal(1, DataManager.killedZombie);
 		Assert.Equal(15, DataManager.score);
 		Play.Do("wait 0.5");
@@ -195,9 +203,13 @@ public class JobTests
 		Play.Start();
 		Play.Do("click BtnStart", "click BtnArcadeMode", "press BtnShoot", "release BtnShoot", "key R");
 		Assert.Equal("Reloading", Play.Label("LabelMagzine"));
-		Play.Do("click BtnShoot", "press BtnShoot", "release BtnShoot");
+		Play.Do("press BtnShoot", "release BtnShoot");
 		Assert.Equal(998, GunManager.myGun.TotalBulletCount);
 		Play.Do("wait 2");
+		Assert.Equal("30/30", Play.Label("LabelMagzine"));
+		Play.Do("press BtnShoot", "release BtnShoot", "click BtnReload");
+		Assert.Equal("Reloading", Play.Label("LabelMagzine"));
+		Play.Do("wait 2.1");
 		Assert.Equal("30/30", Play.Label("LabelMagzine"));
 		Play.Do("press BtnShoot", "wait 6");
 		Assert.True(GunManager.myGun.isReloading);
@@ -247,7 +259,8 @@ public class JobTests
 	public void ZombiesAttackUntilTheGameIsOver()
 	{
 		Play.Start();
-		Play.Do("click BtnStart", "click BtnArcadeMode", "wait 4.3");
+		// the grenade goes off before the first zombie comes
+		Play.Do("click BtnStart", "click BtnArcadeMode", "click BtnGrenade", "wait 4.3");
 		Assert.True(DataManager.health < 100);
 		UISprite blood = Play.Find("ScreenBloodSplatter(Clone)").transform.GetComponentInChildren<UISprite>();
 		Play.Do("wait 0.5");
@@ -257,9 +270,14 @@ public class JobTests
 		Assert.Equal(MenuState.GameOverMenu, MenuManager.currentState);
 		Assert.EndsWith("  s", Play.Label("LabelSurvivalTime"));
 		Assert.Equal(DataManager.killedZombie.ToString(), Play.Label("LabelKills"));
+		int shots = Regex.Matches(Play.Out.ToString(), "Browning Fire").Count, hits = Regex.Matches(Play.Out.ToString(), "Zombie_\\w+_Hurt").Count;
+		Assert.Equal(new[] { shots.ToString(), hits.ToString(), ((float)hits / shots * 100).ToString("0.00") + "  %", "1" },
+			new[] { Play.Label("LabelShots"), Play.Label("LabelHits"), Play.Label("LabelHitRatio"), Play.Label("LabelGrenadesUsed") });
 		Assert.Equal("Click Leaderboard", Play.Label("LabelRank"));
 		Assert.True(AudioController.IsPlaying("Music_Menu"));
 		Assert.True(Play.Printed("AD: banner shown"));
+		Play.Do("click BtnRestart", "click BtnArcadeMode");
+		Assert.False(AudioController.IsPlaying("Music_Menu"));
 	}
 
 	[Theory]
@@ -272,6 +290,7 @@ public class JobTests
 		Assert.True(Time.timeScale < 1e-6f);
 		Assert.Equal(MenuState.PauseMenu, MenuManager.currentState);
 		Assert.True(Play.Printed("AD: banner shown") && Play.Printed("AD: full-screen ad"));
+		Play.Clear();
 		Play.Do("click BtnResume");
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(GameState.Playing, GameManager.currentState);
@@ -284,8 +303,10 @@ public class JobTests
 	public void BulletsAndGrenadesAreBoughtForCoins(string bullets, string grenades)
 	{
 		Play.Start();
-		Play.Do("click BtnStart", "click BtnArcadeMode", "press BtnShoot", "release BtnShoot", bullets);
-		Assert.Equal(999, GunManager.myGun.TotalBulletCount);
+		Play.Do("click BtnStart", "click BtnArcadeMode");
+		GunManager.myGun.TotalBulletCount = 500;
+		Play.Do(bullets);
+		Assert.Equal(600, GunManager.myGun.TotalBulletCount);
 		Assert.Equal(9, DataManager.coins);
 		Play.Do(grenades);
 		Assert.Equal(6, DataManager.grenadeCount);

@@ -30,12 +30,12 @@ public static class Leaderboard
 	public static void Init() { loggedIn = true; Console.WriteLine("Leaderboard: signed in"); }
 	public static bool IsLoggedIn() { return loggedIn; }
 
-	/// <summary>Keeps the score on its board; the rank is 1 plus the number of longer survivals.</summary>
+	/// <summary>Keeps the score on its board and ranks it there.</summary>
 	public static void ReportScoreAndGetRank(float score, Leaderboards board)
 	{
 		if (!scores.ContainsKey(board)) scores[board] = new List<float>();
 		scores[board].Add(score);
-		DataManager.playerRank = 1 + scores[board].FindAll(s => s > score).Count;
+		DataManager.playerRank = Place(scores[board], score);
 		Console.WriteLine("Leaderboard: " + board + " reported " + score.ToString("0.00") + ", rank " + DataManager.playerRank);
 	}
 
@@ -45,6 +45,9 @@ public static class Leaderboard
 		List<float> sorted = new List<float>(scores[board]);
 		sorted.Sort((a, b) => b.CompareTo(a));
 		Console.WriteLine("Leaderboard " + board + ":");
-		for (int i = 0; i < sorted.Count; i++) Console.WriteLine((1 + sorted.FindIndex(s => s == sorted[i])) + ". " + sorted[i].ToString("0.00"));
+		foreach (float score in sorted) Console.WriteLine(Place(sorted, score) + ". " + score.ToString("0.00"));
 	}
+
+	/// <summary>1 plus the number of longer survivals on the board.</summary>
+	static int Place(List<float> board, float score) { return 1 + board.FindAll(s => s > score).Count; }
 }

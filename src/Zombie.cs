@@ -141,6 +141,8 @@ public class Zombie : MonoBehaviour
 			
 			state = ZombieState.Over;
 			myZombieAnim.PlayAnim(state);
+			// A dead zombie lands no hit that its attack still had pending.
+			CancelInvoke("Attack");
 			
 			rigidbody.useGravity = false;
 			collider.enabled = false;

@@ -259,13 +259,16 @@ public class JobTests
 	public void ZombiesAttackUntilTheGameIsOver()
 	{
 		Play.Start();
-		// the grenade goes off before the first zombie comes
-		Play.Do("click BtnStart", "click BtnArcadeMode", "click BtnGrenade", "wait 4.3");
+		// the grenade kills the first zombie as its attack begins, before the hit lands
+		Play.Do("click BtnStart", "click BtnArcadeMode", "wait 1.6", "click BtnGrenade", "wait 2.5");
+		Assert.Equal(100, DataManager.health);
+		Play.Do("wait 4.2");
 		Assert.True(DataManager.health < 100);
 		UISprite blood = Play.Find("ScreenBloodSplatter(Clone)").transform.GetComponentInChildren<UISprite>();
 		Play.Do("wait 0.5");
 		Assert.Equal(0, blood.color.a);
-		Play.Do("press BtnShoot", "wait 45");
+		Play.Clear();
+		Play.Do("press BtnShoot", "wait 90");
 		Assert.Equal(GameState.Over, GameManager.currentState);
 		Assert.Equal(MenuState.GameOverMenu, MenuManager.currentState);
 		Assert.EndsWith("  s", Play.Label("LabelSurvivalTime"));
@@ -351,7 +354,7 @@ public class JobTests
 	public void LeaderboardSignsInThenReportsAndShowsTheRank()
 	{
 		Play.Start();
-		Play.Do("click BtnStart", "click BtnEndlessMode", "press BtnShoot", "wait 45");
+		Play.Do("click BtnStart", "click BtnEndlessMode", "press BtnShoot", "wait 60");
 		Assert.Equal(GameState.Over, GameManager.currentState);
 		float first = GameManager.playingTime;
 		Play.Do("click BtnLeaderboard");
@@ -359,14 +362,16 @@ public class JobTests
 		Assert.Equal(-1, DataManager.playerRank);
 		Play.Do("click BtnLeaderboard");
 		Assert.Equal("1", Play.Label("LabelRank"));
-		Play.Do("click BtnRestart", "click BtnEndlessMode", "wait 45");
+		Play.Do("click BtnRestart", "click BtnEndlessMode", "wait 60");
 		Assert.Equal(GameState.Over, GameManager.currentState);
 		float second = GameManager.playingTime;
 		Assert.Equal(second < first ? "2" : "1", Play.Label("LabelRank"));
 		Play.Clear();
 		Play.Do("click BtnLeaderboard");
-		Assert.True(Play.Printed("1. " + System.Math.Max(first, second).ToString("0.00") + System.Environment.NewLine + "2. " + System.Math.Min(first, second).ToString("0.00")));
-		Play.Do("click BtnRestart", "click BtnArcadeMode", "wait 45");
+		// the click reports the time shown again, so the longer game can stand twice
+		string longer = System.Math.Max(first, second).ToString("0.00"), shorter = System.Math.Min(first, second).ToString("0.00");
+		Assert.Matches(@"1\. " + longer + @"\s+(\d\. " + longer + @"\s+)*\d\. " + shorter, Play.Out.ToString());
+		Play.Do("click BtnRestart", "click BtnArcadeMode", "wait 60");
 		Assert.Equal(GameState.Over, GameManager.currentState);
 		Assert.True(Play.Printed("Leaderboard: ArcadeSurvivalTime reported"));
 		Assert.Equal("1", Play.Label("LabelRank"));

@@ -11,10 +11,10 @@ public class ParticleEmit : MonoBehaviour
 
     private void OnEnable()
     {
-        // Turning emission on and then off in the same frame gives one burst each time the object
-        // is enabled.
+        // Emission stays on until the next frame, so the emitters update once with it and give one
+        // burst each time the object is enabled.
         StartEmit();
-        StopEmit();
+        Invoke("StopEmit", Time.deltaTime);
     }
 
     private void StartEmit()

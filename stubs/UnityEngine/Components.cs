@@ -53,12 +53,13 @@ namespace UnityEngine
 		public void Stop() { }
 	}
 
-	/// <summary>Each switch of emit to true gives one burst.</summary>
+	/// <summary>Emits in the frame's particle update while emit is on; a run of such frames is one burst.</summary>
 	public class ParticleEmitter : Component
 	{
-		bool _emit;
+		bool emitting;
 		public int bursts;
-		public bool emit { get { return _emit; } set { if (value) bursts++; _emit = value; } }
+		public bool emit;
+		internal void Emit() { if (emit && !emitting) bursts++; emitting = emit; }
 	}
 
 	public class Light : Component

@@ -57,6 +57,10 @@ namespace UnityEngine
 			RunInvokes();
 			Physics.Step(Time.deltaTime);
 			Each(live, "LateUpdate");
+			foreach (GameObject go in objects)
+				if (go.activeInHierarchy)
+					foreach (Component c in go.components)
+						if (c is ParticleEmitter) ((ParticleEmitter)c).Emit();
 			guiLabels.Clear();
 			Each(live, "OnGUI");
 			FlushDestroys();

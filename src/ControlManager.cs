@@ -40,8 +40,8 @@ public class ControlManager : MonoBehaviour {
 			DataManager.BuyGrenade(1);
 		}
 		// enter get more coins menu
-		if ((Input.GetKeyDown(KeyCode.Alpha3) && GameManager.currentState != GameState.Pause) || Input.GetKeyDown(KeyCode.Keypad3)) {
-			// Keypad3 opens the coins menu even while paused, while Alpha3 is ignored when paused.
+		if ((Input.GetKeyDown(KeyCode.Alpha3) || Input.GetKeyDown(KeyCode.Keypad3)) && GameManager.currentState != GameState.Pause) {
+			// Either 3 key is ignored while paused.
 			GameManager.EnterGameState(GameState.Pause);
 			MenuManager.EnterMenuState(MenuState.MoreCoinsMenu);
 		}

@@ -15,8 +15,8 @@ public class ScreenBloodSplatter : MonoBehaviour
 	
     void OnDespawned()
     {
-        // Looks on this object, not on bloodSprite, where OnSpawned added the tween.
-        TweenAlpha temp = GetComponent<TweenAlpha>();
+        // Removes the tween that OnSpawned added to bloodSprite.
+        TweenAlpha temp = bloodSprite.GetComponent<TweenAlpha>();
         if (temp)
         {
             Destroy(temp);

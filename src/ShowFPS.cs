@@ -15,9 +15,9 @@ public class ShowFPS : MonoBehaviour {
 	{
 		if(timeCount > refreshRate)
         {
-            // Frames counted over the window, scaled to one second; e.g. 16 frames in a 0.5 s
-            // window gives 16 * 2 = 32. The scale uses refreshRate, not the measured timeCount.
-            fps=  Mathf.FloorToInt(  ( 1f / refreshRate ) * frameCount );
+            // Frames counted over the window, divided by the time it measured; e.g. 16 frames in
+            // 0.5 s gives 32.
+            fps=  Mathf.FloorToInt(  frameCount / timeCount );
 			frameCount = 0;
         	timeCount = 0;
 		}

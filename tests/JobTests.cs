@@ -391,7 +391,8 @@ public class JobTests
 		Assert.Equal(DataManager.health + "/100", Play.Label("LabelHealth"));
 		Assert.Equal(DataManager.health / 100, Play.Find("HealthBar").GetComponent<UISlider>().sliderValue);
 		Assert.Equal(29 / 30f, Play.Find("MagzineBar").GetComponent<UISlider>().sliderValue);
-		Assert.Equal("FPS: 60", Engine.guiLabels.Single());
+		// 30 frames of 1/60 s measure 0.50000006 s in floats
+		Assert.Equal("FPS: 59", Engine.guiLabels.Single());
 	}
 
 	[Fact]

@@ -235,18 +235,17 @@ public class TouchManager : MonoBehaviour
 	void DefineSwipeDirection ()
 	{
 		for (int i = 0; i < touchCount; i++) {
-			// The names are swapped: y holds the horizontal delta and x the vertical one.
-			float y = touches [i].deltaTouchPosition.x;
-			float x = touches [i].deltaTouchPosition.y;
+			float x = touches [i].deltaTouchPosition.x;
+			float y = touches [i].deltaTouchPosition.y;
 				
 			// The larger axis wins; equal magnitudes or a zero delta give NONE.
-			if (y > 0 && y > Mathf.Abs (x))
+			if (x > 0 && x > Mathf.Abs (y))
 				touches [i].currentSwipeDirection = SwipeDirection.RIGHT;
-			else if (y < 0 && Mathf.Abs (y) > Mathf.Abs (x))
-				touches [i].currentSwipeDirection = SwipeDirection.LEFT;
-			else if (x > 0 && x > Mathf.Abs (y))
-				touches [i].currentSwipeDirection = SwipeDirection.UP;
 			else if (x < 0 && Mathf.Abs (x) > Mathf.Abs (y))
+				touches [i].currentSwipeDirection = SwipeDirection.LEFT;
+			else if (y > 0 && y > Mathf.Abs (x))
+				touches [i].currentSwipeDirection = SwipeDirection.UP;
+			else if (y < 0 && Mathf.Abs (y) > Mathf.Abs (x))
 				touches [i].currentSwipeDirection = SwipeDirection.DOWN;
 			else
 				touches [i].currentSwipeDirection = SwipeDirection.NONE;				

@@ -19,9 +19,9 @@ public class GrenadeSpawner : MonoBehaviour
 		{
 			// Spawned at this object's position and thrown along its forward axis with a random
 			// spin.
-			Transform patch = PoolManager.Pools["Pool"].Spawn(_grenade, myTrans.position, Quaternion.identity);
-			patch.rigidbody.AddForce(myTrans.forward * 100);
-			patch.rigidbody.AddTorque(Random.insideUnitSphere * 100);
+			Transform spawnedGrenade = PoolManager.Pools["Pool"].Spawn(_grenade, myTrans.position, Quaternion.identity);
+			spawnedGrenade.rigidbody.AddForce(myTrans.forward * 100);
+			spawnedGrenade.rigidbody.AddTorque(Random.insideUnitSphere * 100);
 			
 			DataManager.grenadeCount--;
 			DataManager.AddUsedGrenade(1);

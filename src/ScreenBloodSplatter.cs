@@ -7,19 +7,19 @@ public class ScreenBloodSplatter : MonoBehaviour
 	void OnSpawned ()
     {
         // A new TweenAlpha fades the splatter from 1 to 0 over 0.4 s each time it spawns.
-        TweenAlpha temp = bloodSprite.AddComponent<TweenAlpha>();
-        temp.alpha = 1;
-        temp.duration = 0.4f;
-        temp.to = 0;
+        TweenAlpha fade = bloodSprite.AddComponent<TweenAlpha>();
+        fade.alpha = 1;
+        fade.duration = 0.4f;
+        fade.to = 0;
 	}
 	
     void OnDespawned()
     {
         // Removes the tween that OnSpawned added to bloodSprite.
-        TweenAlpha temp = bloodSprite.GetComponent<TweenAlpha>();
-        if (temp)
+        TweenAlpha fade = bloodSprite.GetComponent<TweenAlpha>();
+        if (fade)
         {
-            Destroy(temp);
+            Destroy(fade);
         }
     }
 }

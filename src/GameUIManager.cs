@@ -61,7 +61,7 @@ public class GameUIManager : MonoBehaviour {
 			}
 			// update health bar
 			healthBar.sliderValue = DataManager.health / DataManager.maxHealth;
-			magzineBar.sliderValue = (float)GunManager.myGun.BulletInMagzine / (float)GunManager.myGun.Magzine;
+			magzineBar.sliderValue = (float)GunManager.myGun.BulletInMagzine / GunManager.myGun.Magzine;
 		}
 		if (GameManager.currentState == GameState.Over) {
 			// update survive time
@@ -73,7 +73,7 @@ public class GameUIManager : MonoBehaviour {
 			// update hit bullet count
 			hitBullet.text = DataManager.hitBullet.ToString();
 			// update hit ratio
-			if (DataManager.shootBullet != 0) hitRatio.text = (((float)DataManager.hitBullet / (float)DataManager.shootBullet) * 100).ToString("0.00") + "  %";
+			if (DataManager.shootBullet != 0) hitRatio.text = (((float)DataManager.hitBullet / DataManager.shootBullet) * 100).ToString("0.00") + "  %";
 			else hitRatio.text = "0";
 			// update used Grenade count
 			usedGrenade.text = DataManager.usedGrenade.ToString();

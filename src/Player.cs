@@ -16,10 +16,7 @@ public class Player : MonoBehaviour
         originalPos = myTrans.localPosition;
     }
 
-    /// <summary>
-    /// The name does not match OnEnable, so Unity never calls this method.
-    /// </summary>
-    private void OnEnalbe()
+    private void OnEnable()
     {
 
     }

@@ -47,7 +47,7 @@ public class BtnEquip : MonoBehaviour
     }
 
     /// <summary>
-    /// Public, likely for EquipManager to call when another gun is equipped.
+    /// EquipManager calls this when another gun is equipped.
     /// </summary>
     public void HideBtnUpgrades()
     {

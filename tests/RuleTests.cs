@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on, grouped by part.</summary>
+/// <summary>The rules the features rest on, grouped by part of the game.</summary>
 public class RuleTests
 {
 	static void ShotgunShop()

@@ -3,8 +3,8 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One short test a job of shared/JOBS.md, run from the start with its own commands.</summary>
-public class JobTests
+/// <summary>One short test for each thing the game offers, played from the start with its own commands.</summary>
+public class FeatureTests
 {
 	static Zombie[] Zombies() { return GameObject.FindGameObjectsWithTag("Zombie").Select(z => z.GetComponent<Zombie>()).ToArray(); }
 

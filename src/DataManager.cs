@@ -111,12 +111,12 @@ public class DataManager : MonoBehaviour {
 	}
 	
 	public static void AddGrenadeCount(int count) {
-		grenadeCount = Mathf.Clamp(grenadeCount + count, 0, 999);
+		grenadeCount = Mathf.Clamp(grenadeCount + count, 0, maxGrenade);
 		PlayerPrefs.SetInt("GrenadeCount", grenadeCount);
 	}
 	
 	public static void ReduceGrenadeCount(int count) {
-		grenadeCount = Mathf.Clamp(grenadeCount - count, 0, 999);
+		grenadeCount = Mathf.Clamp(grenadeCount - count, 0, maxGrenade);
 		PlayerPrefs.SetInt("GrenadeCount", grenadeCount);
 	}
 	
